@@ -172,8 +172,8 @@ public class complete : MonoBehaviour {
 			
 			jeepcamera.SetActive (true);
 			
-			// With a 0-second delay this runs on a later frame. The named method must exist or
-			// Unity logs an error.
+			// With a 0-second delay panelend runs on the next frame and takes the gameplay banner
+			// down.
 			Invoke ("panelend" , 0f);
 			
 			// Runs in scaled time, so a pause during the 2 seconds delays the panel.
@@ -189,6 +189,13 @@ public class complete : MonoBehaviour {
 
 
 
+	
+	public void panelend(){
+		
+		admob.Admob.Instance().removeNativeBanner("gameplay");
+		
+	}
+	
 	
 	public void ahoaho(){
 		

@@ -143,11 +143,11 @@ public class GUImanager : MonoBehaviour {
 		if (loadtime > 0) {
 			// Interstitials are skipped when the level was entered through restart.
 			if(Levelmanager.restart==false){
-				// This branch has no guard flag, so it may call showInterstitial on every frame it
-				// reports ready during the loading window.
-				if(admob.Admob.Instance().isInterstitialReady()){
+				// Both branches share the adBool guard, so the interstitial shows once per load.
+				if(adBool==true && admob.Admob.Instance().isInterstitialReady()){
 					admob.Admob.Instance().showInterstitial();
 					onMain=false;
+					adBool=false;
 				}
 				
 				if (adBool == true) {

@@ -9,8 +9,8 @@ public class coins : MonoBehaviour {
 	public GameObject cube;
 
 	/// <summary>
-	/// Static and shared by all coins. It is reset only in coinscomplete.done and is not reset on
-	/// scene load.
+	/// Static and shared by all coins. coinscomplete resets it when a level starts and again in
+	/// done.
 	/// </summary>
 	public static float y = 0;
 	// Use this for initialization

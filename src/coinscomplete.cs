@@ -31,6 +31,8 @@ public class coinscomplete : MonoBehaviour {
 	void Start () {
 	
 		adBool = true;
+		// The count outlives a restart or a level left midway, so each level starts it from zero.
+		coins.y = 0;
 
 		UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);

@@ -73,6 +73,7 @@ public class mainmenu : MonoBehaviour {
 		steeringControlBtn.SetActive(true);
 		buttonsControlBtn.SetActive(true);
 		tiltControlBtn.SetActive(true);
+		isPressed = true;
 	}
 	
 	// Update is called once per frame

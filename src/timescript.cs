@@ -25,6 +25,7 @@ public class timescript : MonoBehaviour {
 	{
 		gametime -= Time.deltaTime;
 		if (gametime <= 0) {
+			gametime = 0;
 			Admob.Instance ().removeNativeBanner ("gameplay");
 			// adBool limits this block to a single run.
 			if (adBool) {
@@ -51,7 +52,7 @@ public class timescript : MonoBehaviour {
 			}
 		
 		}
-		// The raw float is shown, e.g. -0.0163 after the final frame.
+		// The raw float is shown, and 0 once the time has run out.
 		timertext.text = gametime.ToString ();
 	}
 }

@@ -86,7 +86,7 @@ public class GameTests
 		File.WriteAllLines(Path.Combine(directory, "playerprefs.txt"), new[] { "carrlock1=2", "carrlock2=3" });
 		var carousel = new[] { "click accept", "click onplay" }.Concat(Enumerable.Repeat("click onright", carNumber - 1));
 		var parts = Parts(PlayIn(directory, carousel.Concat(new[] { "click gari" + carNumber,
-			"click ControllerOptions", "click ControllerOptions", "show", "click " + button, "click ControllerOptions", "show",
+			"click ControllerOptions", "show", "click " + button, "click ControllerOptions", "show",
 			"click " + button, "wait 0.02", "click InLevelOne", "wait 0.02", "show" }).ToArray()));
 		Assert.False(Lists(parts[1], "steeringControlBtn") || Lists(parts[1], "buttonsControlBtn") || Lists(parts[1], "tiltControlBtn"));
 		Assert.Contains("refused: " + button, parts[1]);
@@ -223,12 +223,14 @@ public class GameTests
 	{
 		var directory = NewDirectory();
 		var coins = new[] { "enter coin1", "enter coin1", "show", "enter coin2", "enter coin3", "wait 2.1", "show" };
-		var parts = Parts(PlayIn(directory, toLevel1.Concat(new[] { "wait 7" }).Concat(coins).Append("click restart").Append("wait 7").Concat(coins).ToArray()));
+		var parts = Parts(PlayIn(directory, toLevel1.Concat(new[] { "wait 7" }).Concat(coins).Concat(new[] { "click restart", "wait 7", "enter coin1",
+			"enter coin2", "click pause", "click restart", "wait 7", "enter coin1", "wait 2.1", "show", "enter coin2", "enter coin3", "wait 2.1", "show" }).ToArray()));
 		Assert.Single(Regex.Matches(parts[0], "ahoaho"));
 		Assert.Contains("refused: coin1 is not shown", parts[0]);
 		Assert.True(!Lists(parts[1], "coin1") && Lists(parts[1], "coin2") && !Lists(parts[1], "completepanel"));
 		Assert.Contains("chana mereya mereya", parts[1]);
 		Assert.True(Lists(parts[2], "completepanel") && Lists(parts[2], "pradocamera") && !Lists(parts[2], "rcccam"));
+		Assert.False(Lists(parts[3], "completepanel"));
 		Assert.True(Lists(parts[4], "completepanel"));
 		Assert.Contains("level1=1", Prefs(directory));
 	}

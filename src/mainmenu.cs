@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using admob;
 
 /// <summary>
-/// Main menu controller. exam tracks the car carousel: 0 before Play is pressed, then 1 to 3 for
+/// Main menu controller. shownCar tracks the car carousel: 0 before Play is pressed, then 1 to 3 for
 /// the car on show.
 /// </summary>
 public class mainmenu : MonoBehaviour {
@@ -42,7 +42,7 @@ public class mainmenu : MonoBehaviour {
 	public static bool steering;
 	public static bool tilt;
 	private bool adBool;
-	int exam;
+	int shownCar;
 	private bool splashadbool=true;
 	float timer;
 	public GameObject policypanel;
@@ -67,7 +67,7 @@ public class mainmenu : MonoBehaviour {
 		c1 = false;
 		c2 = false;
 		c3 = false;
-		exam = 0;
+		shownCar = 0;
 		car1lock.SetActive (false);
 		car2lock.SetActive (false);
 		steeringControlBtn.SetActive(true);
@@ -112,7 +112,7 @@ public class mainmenu : MonoBehaviour {
 			Admob.Instance().removeNativeBanner("loadingmain1");
 			loadingpanel.SetActive(false);
 		}
-		if (exam == 1) {
+		if (shownCar == 1) {
 			car1.SetActive(true);
 			car2.SetActive(false);
 			car3.SetActive(false);
@@ -129,7 +129,7 @@ public class mainmenu : MonoBehaviour {
 
 
 		}
-		if (exam == 2) {
+		if (shownCar == 2) {
 			car1.SetActive(false);
 			car2.SetActive(true);
 			car3.SetActive(false);
@@ -149,7 +149,7 @@ public class mainmenu : MonoBehaviour {
 					Invoke ("carlock1", 0);
 			}
 		}
-		if (exam == 3) {
+		if (shownCar == 3) {
 			car1.SetActive(false);
 			car2.SetActive(false);
 			car3.SetActive(true);
@@ -169,8 +169,8 @@ public class mainmenu : MonoBehaviour {
 			}
 		}
 		// Wraps the carousel. Pressing right on car 3 gives 4, which is reset here to car 1.
-		if (exam == 4) {
-			exam=1;
+		if (shownCar == 4) {
+			shownCar=1;
 		}
 	}
 
@@ -180,7 +180,7 @@ public class mainmenu : MonoBehaviour {
 		Admob.Instance().removeNativeBanner("mainmenu1");
 		mainpanel.SetActive (false);
 		carSelecPanel.SetActive (true);
-		exam = 1;
+		shownCar = 1;
 	}
 	public void onback()
 	{
@@ -191,7 +191,7 @@ public class mainmenu : MonoBehaviour {
 
 	public void onright()
 	{
-		exam = exam + 1;
+		shownCar = shownCar + 1;
 	}
 	public void gari1()
 	{

@@ -42,7 +42,7 @@ public class GUImanager : MonoBehaviour {
 	/// <summary>
 	/// One-shot guard so pause shows at most one full-screen ad per scene load.
 	/// </summary>
-	private bool adbool1;
+	private bool pauseAdBool;
 	
 	
 	
@@ -54,7 +54,7 @@ public class GUImanager : MonoBehaviour {
 
 		onMain = false;
 		adBool = true;
-		adbool1 = true;
+		pauseAdBool = true;
 
 		
 		
@@ -185,22 +185,22 @@ public class GUImanager : MonoBehaviour {
 		// The chain tries Unity Ads first. If Unity Ads is not ready, the second branch tests the
 		// same flag that is already true, so StartApp is always taken and the Heyzap branch is
 		// never reached.
-		if (adbool1==true) {
+		if (pauseAdBool==true) {
 			if (UnityEngine.Advertisements.Advertisement.IsReady()) {
 				UnityEngine.Advertisements.Advertisement.Show();
 				
 				
-				adbool1=false;
+				pauseAdBool=false;
 			}
-			else  if (adbool1==true) {
+			else  if (pauseAdBool==true) {
 				StartApp.StartAppWrapper.showSplash();
 				StartApp.StartAppWrapper.loadAd();
-				adbool1=false;
+				pauseAdBool=false;
 			}
 			else if (HZInterstitialAd.isAvailable("default") ) {
 				HZInterstitialAd.show("default");
 				HZInterstitialAd.fetch("default");
-				adbool1=false;
+				pauseAdBool=false;
 			}
 		}
 		admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(285,140), admob.AdPosition.TOP_CENTER, 0,"YOUR_ADMOB_NATIVE_PAUSE_ID","modeplay1");
